@@ -1,0 +1,7 @@
+namespace Talrotro.FunctionBuilder.Common.Data.Recipe {
+	public enum RecipeVerb {
+		Delete,
+		Set,
+		SetFunction
+	};
+}

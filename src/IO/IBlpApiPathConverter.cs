@@ -1,0 +1,6 @@
+namespace Talrotro.FunctionBuilder.Common.IO {
+	public interface IBlpApiPathConverter {
+		string ConvertPath(string path);
+	}
+
+}

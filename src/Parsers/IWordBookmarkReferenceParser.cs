@@ -1,0 +1,5 @@
+namespace Talrotro.FunctionBuilder.Common.Parsers {
+	public interface IWordBookmarkReferenceParser {
+		bool GetIsBookmarkReference(string s);
+	}
+}

@@ -1,0 +1,6 @@
+namespace Talrotro.FunctionBuilder.Common.Text {
+	public enum TextColorSchemeEnum {
+		Normal,
+		UnassignedParameter
+	}
+}
