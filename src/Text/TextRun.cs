@@ -10,10 +10,29 @@ namespace Talrotro.FunctionBuilder.Common.Text
     /// </summary>
     public class TextRun : IEquatable<TextRun>
     {
+        /// <summary>
+        /// One run for each non-empty line, with the shared NewLine run for each line break; a null
+        /// or empty text gives an empty sequence.
+        /// </summary>
         public static IEnumerable<TextRun> GetRunsForText(string text)
         {
-            // Always returns an empty sequence, whatever the text.
-            return new List<TextRun>().AsEnumerable();
+            var runs = new List<TextRun>();
+            string[] lines = (text ?? string.Empty).Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+
+            for (int i = 0; i < lines.Length; i++)
+            {
+                if (i > 0)
+                {
+                    runs.Add(NewLine);
+                }
+
+                if (lines[i].Length > 0)
+                {
+                    runs.Add(new TextRun() { Text = lines[i] });
+                }
+            }
+
+            return runs.AsEnumerable();
         }
 
         /// <summary>

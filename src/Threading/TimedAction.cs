@@ -50,8 +50,8 @@ namespace Talrotro.FunctionBuilder.Common.Threading
 
             lock (_syncObject)
             {
-                // The first call of a burst creates the timer; later calls reuse it until Stop or
-                // Dispose clears it.
+                // The first call of a burst creates the timer; later calls reuse it until it fires,
+                // or Stop or Dispose clears it.
                 if (_timer == null)
                 {
                     _data = data;
@@ -97,6 +97,8 @@ namespace Talrotro.FunctionBuilder.Common.Threading
                     // builds a fresh timer.
                     _timer = null;
                 }
+
+                _isRunning = false;
             }
         }
 
@@ -105,6 +107,8 @@ namespace Talrotro.FunctionBuilder.Common.Threading
             lock (_syncObject)
             {
                 _isRunning = false;
+                // The burst is over, so the next call starts a new one with its own data.
+                _timer = null;
             }
 
             // When a dispatcher is set the Action is queued on its thread, otherwise it runs on
