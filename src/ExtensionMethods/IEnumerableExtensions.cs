@@ -38,9 +38,8 @@ namespace Talrotro.FunctionBuilder.Common.ExtensionMethods
 
             int elementIndex = enumerableList.IndexOf(element);
 
-            // An absent element has index -1, so the first item is returned rather than the
-            // default. The default is returned only for the last item.
-            return elementIndex >= enumerableList.Count - 1 ? defaultElement : enumerableList.ElementAt(elementIndex + 1);
+            // The default is returned for the last item and for an absent one (index -1).
+            return elementIndex < 0 || elementIndex >= enumerableList.Count - 1 ? defaultElement : enumerableList.ElementAt(elementIndex + 1);
         }
 
         /// <summary>

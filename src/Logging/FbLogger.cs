@@ -1,6 +1,8 @@
 namespace Talrotro.FunctionBuilder.Common.Logging
 {
     using System;
+    using System.Diagnostics;
+    using System.Runtime.CompilerServices;
     using NLog;
     using NLog.Config;
     using NLog.Layouts;
@@ -28,13 +30,13 @@ namespace Talrotro.FunctionBuilder.Common.Logging
             _loggingTarget = aLoggingTarget;
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Logger GetCurrentClassLogger()
         {
             this.ConfigureLogger();
 
-            // GetCurrentClassLogger takes the name from the calling frame, so the name may refer
-            // to this class rather than the caller.
-            return LogManager.GetCurrentClassLogger();
+            // The name is taken from the caller's class, one frame above this wrapper.
+            return LogManager.GetLogger(new StackFrame(1, false).GetMethod().DeclaringType.FullName);
         }
 
         public Logger GetLogger(string name)

@@ -30,9 +30,9 @@ namespace Talrotro.FunctionBuilder.Common.Parsers
 
         private RecipeElement ParseRecipeLine(string recipeLine)
         {
-            // A value holding ':' is cut off, since only tokens[2] is read.
+            // At most three tokens, so a value keeps any ':' it holds.
             var tokens = recipeLine
-                            .Split(':')
+                            .Split(new[] { ':' }, 3)
                             .Select(t => t.Trim())
                             .ToArray();
             

@@ -104,24 +104,26 @@ namespace Talrotro.FunctionBuilder.Common.Threading
 
         private void TimerOnElapsed(object sender, ElapsedEventArgs elapsedEventArgs)
         {
+            T data;
+
             lock (_syncObject)
             {
                 _isRunning = false;
                 // The burst is over, so the next call starts a new one with its own data.
                 _timer = null;
+                // Taken inside the lock, so a call arriving now cannot change what gets passed.
+                data = _data;
             }
 
             // When a dispatcher is set the Action is queued on its thread, otherwise it runs on
             // the timer's pool thread.
             if (ActionDispatcher != null)
             {
-                // _data is read outside the lock, so a call arriving now can change what gets
-                // passed.
-                ActionDispatcher.BeginInvoke(this.Action, DispatcherPriority.Normal, new object[] { _data });
+                ActionDispatcher.BeginInvoke(this.Action, DispatcherPriority.Normal, new object[] { data });
             }
             else
             {
-                this.Action.Invoke(_data);
+                this.Action.Invoke(data);
             }
         }
 

@@ -50,7 +50,7 @@ namespace Talrotro.FunctionBuilder.Common.Tests
             Assert.Equal("z", items.PrecedingItem("x", "z"));
             Assert.Equal("c", items.FollowingItem("b"));
             Assert.Null(items.FollowingItem("c"));
-            Assert.Equal("a", items.FollowingItem("x", "z"));
+            Assert.Equal("z", items.FollowingItem("x", "z"));
 
             var indexed = new List<string>();
             items.ForEach((item, i) => indexed.Add(item + i));

@@ -71,7 +71,7 @@ namespace Talrotro.FunctionBuilder.Common.Tests
         [Fact]
         public void Recipe_ParsesElementsAndTags()
         {
-            Recipe recipe = new RecipeParser().Parse("set:function:BDP; SET:security:IBM US Equity {sec};; delete:x:y; set:start:{d} and {e}");
+            Recipe recipe = new RecipeParser().Parse("set:function:BDP; SET:security:IBM US Equity {sec};; delete:x:y; set:start:{d} and {e}; set:time:10:30");
 
             Assert.Equal(
                 new[]
@@ -79,7 +79,8 @@ namespace Talrotro.FunctionBuilder.Common.Tests
                     new RecipeElement { Verb = RecipeVerb.SetFunction, Name = "function", Value = "BDP" },
                     new RecipeElement { Verb = RecipeVerb.Set, Name = "security", Value = "IBM US Equity {sec}" },
                     new RecipeElement { Verb = RecipeVerb.Delete, Name = "x" },
-                    new RecipeElement { Verb = RecipeVerb.Set, Name = "start", Value = "{d} and {e}" }
+                    new RecipeElement { Verb = RecipeVerb.Set, Name = "start", Value = "{d} and {e}" },
+                    new RecipeElement { Verb = RecipeVerb.Set, Name = "time", Value = "10:30" }
                 },
                 recipe.Elements);
             Assert.Equal(new[] { "{sec}", "{d}" }, recipe.Tags.Keys.ToArray());
